@@ -26,9 +26,8 @@ namespace AskOpenPath
                 {
                     AskOpen_Result = AskOpen_Ask.ShowDialog();
                     // The loop repeats only while the chosen path contains ')' or '&', so the
-                    // result from the last accepted dialog is the one written; a cancel leaves
-                    // FileName unchanged and can re-trigger the message.
-                    if(AskOpen_Ask.FileName.Contains(")") || AskOpen_Ask.FileName.Contains("&"))
+                    // result from the last accepted dialog is the one written.
+                    if(AskOpen_Result == DialogResult.OK && (AskOpen_Ask.FileName.Contains(")") || AskOpen_Ask.FileName.Contains("&")))
                     {
                         MessageBox.Show("The path to this file contains an illegal character that the stupid CMD script cannot handle. Please choose a different path. Move the file if you have to. Illegal characters are ')' and '&'.");
                     }

@@ -23,7 +23,7 @@ namespace AskSavePath
                 d = sfd.ShowDialog();
                 // The dialog repeats until the name has no ')' or '&', because the calling script
                 // cannot handle them.
-                if (sfd.FileName.Contains(")") || sfd.FileName.Contains("&"))
+                if (d == DialogResult.OK && (sfd.FileName.Contains(")") || sfd.FileName.Contains("&")))
                     MessageBox.Show("The path to this file contains an illegal character that the stupid CMD script cannot handle. Please choose a different path. Move the file if you have to. Illegal characters are ')' and '&'.");
                 else break;
             }
