@@ -6,6 +6,7 @@ namespace AskOpenPath
 {
     class AskOpen
     {
+        [STAThread]
         static void Main(string[] args)
         {
             try

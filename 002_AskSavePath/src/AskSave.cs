@@ -6,6 +6,7 @@ namespace AskSavePath
 {
     class AskSave
     {
+        [STAThread]
         static void Main(string[] args)
         {
             // The output file is created before the dialog opens, so it exists even if the dialog
